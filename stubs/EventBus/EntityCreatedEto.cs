@@ -1,0 +1,7 @@
+// Stand-in for ABP's Volo.Abp.Ddd.Domain package: the distributed event of an entity created.
+namespace Volo.Abp.Domain.Entities.Events.Distributed;
+
+public class EntityCreatedEto<TEntityEto>(TEntityEto entity)
+{
+    public TEntityEto Entity { get; set; } = entity;
+}
