@@ -1,0 +1,8 @@
+namespace Zalvotia.Ics.OrganizationUnit.Departments.Dtos;
+
+public class CreateDepartmentTeamDto
+{
+    public Guid DepartmentId { get; set; }
+    public string Name { get; set; }
+    public int Index { get; set; }
+}

@@ -1,0 +1,8 @@
+namespace Zalvotia.Ics.OrganizationUnit.Departments.Dtos;
+
+public class CreateUpdateDepartmentDto
+{
+    public string Name { get; set; }
+    public Guid ParentId { get; set; }
+    public string Remark { get; set; }
+}

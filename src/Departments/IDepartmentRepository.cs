@@ -1,0 +1,7 @@
+using Volo.Abp.Domain.Repositories;
+
+namespace Zalvotia.Ics.OrganizationUnit.Departments;
+
+public interface IDepartmentRepository : IRepository<Department, Guid>
+{
+}

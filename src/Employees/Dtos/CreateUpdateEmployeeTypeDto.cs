@@ -1,0 +1,7 @@
+namespace Zalvotia.Ics.OrganizationUnit.Employees.Dtos;
+
+public class CreateUpdateEmployeeTypeDto
+{
+    public string Name { get; set; }
+    public string Remark { get; set; }
+}

@@ -1,0 +1,5 @@
+namespace Zalvotia.Ics.OrganizationUnit.Localization;
+
+public class OrganizationUnitResource
+{
+}
