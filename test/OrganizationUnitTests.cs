@@ -189,6 +189,7 @@ public class OrganizationUnitTests : IAsyncLifetime
         await Assert.ThrowsAsync<AbpAuthorizationException>(() => departments.UpdateAsync(sales.Id, new() { Name = "Field Sales" }));
         await Assert.ThrowsAsync<AbpAuthorizationException>(() => departments.DeleteAsync(sales.Id));
         await Assert.ThrowsAsync<AbpAuthorizationException>(() => Get<IEmployeeAppService>().CreateAsync(new() { Name = "Ann" }));
+        await Assert.ThrowsAsync<AbpAuthorizationException>(() => Get<IEmployeeAppService>().ImportAsync([new() { Name = "Ann" }]));
     }
 
     [Fact]

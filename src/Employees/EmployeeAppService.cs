@@ -187,6 +187,7 @@ namespace Zalvotia.Ics.OrganizationUnit.Employees
                 var isNew = false;
                 if (employee == null)
                 {
+                    await CheckPolicyAsync(CreatePolicyName);
                     Logger.LogInformation($"{item.Name} 不存在");
                     employee = ObjectMapper.Map<CreateUpdateEmployeeDto, Employee>(item);
                     isNew = true;
@@ -201,6 +202,7 @@ namespace Zalvotia.Ics.OrganizationUnit.Employees
                         Logger.LogInformation($"{item.Name} 去重");
                         continue;  //去重
                     }
+                    await CheckPolicyAsync(UpdatePolicyName);
                     Logger.LogInformation($"{item.Name} 已存在,{item.HeadImageUrl},{item.DepartmentName}");
                     employee.Phone = item.Phone;
                     employee.Name = item.Name;
