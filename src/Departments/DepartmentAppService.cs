@@ -60,7 +60,7 @@ public class DepartmentAppService : CrudAppService<Department, DepartmentDto, Gu
     protected override async Task<IQueryable<Department>> CreateFilteredQueryAsync(DepartmentGetListInput input)
     {
         return (await _repository.GetQueryableAsync())
-            .WhereIf(!input.Filter.IsNullOrWhiteSpace(), @_ => @_.Name.Contains(input.Filter))
+            .WhereIf(!input.Filter.IsNullOrWhiteSpace(), x => x.Name.Contains(input.Filter))
             ;
     }
     

@@ -60,13 +60,13 @@ namespace Zalvotia.Ics.OrganizationUnit.Departments
             var dtos = ObjectMapper.Map<List<DepartmentTeam>, List<DepartmentTeamDto>>(entities);
             // Loads every department once per call and matches in memory, so the cost grows with
             // the total number of departments, not with the page size.
-            var department = await _departmentRepository.GetListAsync();
+            var departments = await _departmentRepository.GetListAsync();
             foreach (var dto in dtos)
             {
-                var depart = department.FirstOrDefault(x => x.Id == dto.DepartmentId);
+                var department = departments.FirstOrDefault(x => x.Id == dto.DepartmentId);
                 // A team whose department is not found keeps its mapped DepartmentName.
-                if (depart != null)
-                    dto.DepartmentName = depart.Name;
+                if (department != null)
+                    dto.DepartmentName = department.Name;
             }
             return dtos;
         }

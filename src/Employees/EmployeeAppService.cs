@@ -27,7 +27,7 @@ namespace Zalvotia.Ics.OrganizationUnit.Employees
         private readonly IDepartmentRepository _departmentRepository;
         private readonly IDepartmentAppService _departmentService;
         private readonly IEmployeeTypeAppService _employeeTypeService;
-        private readonly IDepartmentTeamRepository _teampRepository;
+        private readonly IDepartmentTeamRepository _teamRepository;
 
         protected override string CreatePolicyName { get; set; } = "OrganizationUnit.Employee.Create";
         protected override string UpdatePolicyName { get; set; } = "OrganizationUnit.Employee.Update";
@@ -38,7 +38,7 @@ namespace Zalvotia.Ics.OrganizationUnit.Employees
             IDepartmentRepository departmentRepository,
             IDepartmentAppService departmentService,
             IEmployeeTypeAppService employeeTypeService,
-            IDepartmentTeamRepository teampRepository
+            IDepartmentTeamRepository teamRepository
             ) : base(repository)
         {
             _repository = repository;
@@ -46,7 +46,7 @@ namespace Zalvotia.Ics.OrganizationUnit.Employees
             _departmentRepository = departmentRepository;
             _departmentService = departmentService;
             _employeeTypeService = employeeTypeService;
-            _teampRepository = teampRepository;
+            _teamRepository = teamRepository;
         }
 
         protected override async Task<IQueryable<Employee>> CreateFilteredQueryAsync(EmployeePagedAndSortedResultRequestDto input)
@@ -68,7 +68,7 @@ namespace Zalvotia.Ics.OrganizationUnit.Employees
         {
             var employeeTypeList = await _employeeTypeRepository.GetListAsync();
             var departmentList = await _departmentRepository.GetListAsync();
-            var teamList = await _teampRepository.GetListAsync();
+            var teamList = await _teamRepository.GetListAsync();
 
             var dtoList = entities.Select(entity =>
             {
