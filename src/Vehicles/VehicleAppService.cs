@@ -51,7 +51,7 @@ namespace Zalvotia.Ics.OrganizationUnit.Vehicles
             // Each filter applies only when its input is set: a null or empty Guid id, or a null
             // or empty name or code, leaves the query unfiltered on that field. Name and code
             // match as substrings.
-            var query = (await base.CreateFilteredQueryAsync(input))
+            return (await base.CreateFilteredQueryAsync(input))
                 .WhereIf(
                     input.DepartmentId != null && input.DepartmentId != Guid.Empty,
                     x => x.DepartmentId == input.DepartmentId)
@@ -66,17 +66,13 @@ namespace Zalvotia.Ics.OrganizationUnit.Vehicles
                     !string.IsNullOrEmpty(input.Code),
                     x => x.Code.Contains(input.Code)
                     );
-
-            
-
-            return query;
         }
 
         protected override async Task<List<VehicleDto>> MapToGetListOutputDtosAsync(List<Vehicle> entities)
         {
             // Every employee type and department is loaded once per page and then looked up in
             // memory, so each page costs two extra full-list reads regardless of page size.
-            var employeeType6 = await _employeeTypeRepository.GetListAsync();
+            var employeeTypes = await _employeeTypeRepository.GetListAsync();
             var departments = await _departmentRepository.GetListAsync();
 
             var dtos = await base.MapToGetListOutputDtosAsync(entities);
@@ -88,7 +84,7 @@ namespace Zalvotia.Ics.OrganizationUnit.Vehicles
                 // AutoMapper.
                 if (dto.TypeId != Guid.Empty)
                 {
-                    var type = employeeType6.FirstOrDefault(x => x.Id == dto.TypeId);
+                    var type = employeeTypes.FirstOrDefault(x => x.Id == dto.TypeId);
                     if(type!=null)
                         dto.TypeName = type.Name;
                         
